@@ -105,10 +105,27 @@ namespace OBDEDEX.DXFImport
         {
           ((Command)sender).IsEnabled = true;
         }
+
+        public void Register_Executing(object sender, EventArgs e)
+        {
+          Form form = new Form { Text = "Enter your registration key", Height = 90 };
+          TextBox key = new TextBox { Dock = DockStyle.Top };
+          form.AcceptButton = new Button { Text = "Register", Dock = DockStyle.Bottom, DialogResult = DialogResult.OK };
+          form.Controls.AddRange(new Control[] { key, (Button)form.AcceptButton });
+          while (form.ShowDialog() == DialogResult.OK && key.Text == "")
+            MessageBox.Show("Please enter your registration key.");
+          if (form.DialogResult == DialogResult.OK)
+            MessageBox.Show(LicenceServer.Register(key.Text));
+        }
           
         public void About_Updating(object sender, EventArgs e)
         {
           ((Command)sender).IsEnabled = true;
+        }
+
+        public void About_Executing(object sender, EventArgs e)
+        {
+          MessageBox.Show("DXF Import for SpaceClaim\nVersion " + Assembly.GetExecutingAssembly().GetName().Version, "About DXF Import for SpaceClaim");
         }
           
         static AddIn()
