@@ -88,7 +88,7 @@ namespace OBDEDEX.DXFImport
 
         public void Import_Executing(object sender, EventArgs e)
         {
-          Module1.akk();
+          Module1.ShowImportDialog();
         }
           
         public void Help_Updating(object sender, EventArgs e)
@@ -98,7 +98,7 @@ namespace OBDEDEX.DXFImport
           
         public void Help_Executing(object sender, EventArgs e)
         {
-          Module1.akl();
+          Module1.ShowHelp();
         }
           
         public void Register_Updating(object sender, EventArgs e)

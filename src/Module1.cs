@@ -10,7 +10,7 @@ using SpaceClaim.Api.V4.Geometry;
 
 internal static unsafe class Module1
 {
-    internal static void akk()
+    internal static void ShowImportDialog()
     {
         OpenFileDialog dialog = new OpenFileDialog { Filter = "AutoCAD DXF (*.dxf)|*.dxf" };
         if (dialog.ShowDialog() == DialogResult.OK)
@@ -46,17 +46,17 @@ internal static unsafe class Module1
         }
     }
 
-    internal static void akl() => MessageBox.Show(File.ReadAllText(Path.GetDirectoryName(typeof(Module1).Assembly.Location) + "/DXFImport.txt"), "DXF Import for SpaceClaim Help");
+    internal static void ShowHelp() => MessageBox.Show(File.ReadAllText(Path.GetDirectoryName(typeof(Module1).Assembly.Location) + "/DXFImport.txt"), "DXF Import for SpaceClaim Help");
 
     // A handle points 0x10 bytes past the int that counts its references.
-    internal static int OdInterlockedIncrement(int count) => Interlocked.Increment(ref *(int*)count);
+    internal static int OdInterlockedIncrement(int address) => Interlocked.Increment(ref *(int*)address);
 
-    internal static void ami(NativeValue* target, NativeValue* source)
+    internal static void Assign(NativeValue* target, NativeValue* source)
     {
         NativeValue replaced = *target;
         RefCountedHandle.AddReference((RefCountedHandle*)target, (RefCountedHandle*)source);
-        amj(&replaced);
+        Release(&replaced);
     }
 
-    internal static void amj(NativeValue* handle) => Interlocked.Decrement(ref *(int*)(*(int*)handle - 0x10));
+    internal static void Release(NativeValue* handle) => Interlocked.Decrement(ref *(int*)(*(int*)handle - 0x10));
 }

@@ -6,10 +6,10 @@ using Microsoft.VisualC;
 internal struct RefCountedHandle
 {
     [SpecialName]
-    public unsafe static void AddReference(RefCountedHandle* __this, RefCountedHandle* A_1)
+    public unsafe static void AddReference(RefCountedHandle* target, RefCountedHandle* source)
     {
-        int num1 = *(int*) A_1;
-        *(int*) __this = num1;
-        Module1.OdInterlockedIncrement(num1 - 0x10);
+        int handle = *(int*) source;
+        *(int*) target = handle;
+        Module1.OdInterlockedIncrement(handle - 0x10);
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for OBDEDEX's licence server, which can't be had: it refuses every key.
+// Stand-in for OBDEDEX's licence server: it refuses every key.
 namespace OBDEDEX
 {
     public static class LicenceServer

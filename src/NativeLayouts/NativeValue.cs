@@ -8,15 +8,15 @@ namespace NativeLayouts
     internal struct NativeValue
     {
         [SpecialName]
-        public unsafe static void CopyFrom(NativeValue* __this, NativeValue* A_1)
+        public unsafe static void CopyFrom(NativeValue* target, NativeValue* source)
         {
-            Module1.ami(__this, A_1);
+            Module1.Assign(target, source);
         }
 
         [SpecialName]
-        public unsafe static void Release(NativeValue* __this)
+        public unsafe static void Release(NativeValue* handle)
         {
-            Module1.amj(__this);
+            Module1.Release(handle);
         }
     }
 }
