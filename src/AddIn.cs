@@ -128,9 +128,6 @@ namespace OBDEDEX.DXFImport
           MessageBox.Show("DXF Import for SpaceClaim\nVersion " + Assembly.GetExecutingAssembly().GetName().Version, "About DXF Import for SpaceClaim");
         }
           
-        static AddIn()
-        {}
-          
         private static global::System.Resources.ResourceManager resourceManager;
 
         private static global::System.Resources.ResourceManager Resources
